@@ -15,6 +15,7 @@ using Zentevik.Obtedex.TherapyDataContainers;
 using Encore.DataContainers.Contract.EncoreData;
 using EncoreLite.DataContainers.ListManagement;
 using EncoreLite.DataContainers.RCS.Prescription;
+using EncoreLite.DataContainers;
 
 
 namespace EncoreLite.DAL.CORE

@@ -1,9 +1,9 @@
 using EncoreLite.DataContainers;
 using Encore.DAL.Interface.PatientTherapyData;
-using Philips.Respironics.TherapyDataContainers.PTD;
-using Philips.Respironics.TherapyDataContainers.PTD.Periodic;
+using Zentevik.Obtedex.TherapyDataContainers.PTD;
+using Zentevik.Obtedex.TherapyDataContainers.PTD.Periodic;
 using Encore.DataContainers;
-using Philips.Respironics.TherapyDataContainers.Base;
+using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Encore.Utilities.PropertyList;
 using Encore.SqlServer.SqlClientWrapper;
 using System.Data.SqlClient;

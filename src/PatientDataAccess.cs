@@ -17,6 +17,7 @@ using Encore.DeviceManagement.Contract;
 using EncoreLite.DAL.CORE;
 using EncoreLite.DataContainers;
 using Encore.DAL.Interface;
+using Patient = EncoreLite.DataContainers.Patient;
 
 namespace EncoreLite.DAL.CORE
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Philips.Respironics.TherapyDataContainers.Base;
+using Zentevik.Obtedex.TherapyDataContainers.Base;
 
 using Encore.ReportsManagement;
 using Encore.ReportsManagement.SqlDA;
@@ -9,7 +9,7 @@ using Encore.ReportsManagement.SqlDA;
 using EncoreLite.DataContainers;
 using Encore.DataContainers;
 
-using ARDCs = Philips.Respironics.ActiveReports.DataContainers;
+using ARDCs = Zentevik.Obtedex.ActiveReports.DataContainers;
 
 using Encore.Utilities;
 using Encore.Utilities.DataContainers;
@@ -41,7 +41,7 @@ namespace EncoreLite.DAL.CORE
             ARDCs.PerformanceCheckData pc = new ARDCs.PerformanceCheckData
             {
                 InteractionTime = pci.InteractionTime,
-                RawPerformanceCodes = (List<Philips.Respironics.TherapyDataContainers.PerformanceCheck.PerformanceCheckCodeRaw>)pci.PerformanceCodes
+                RawPerformanceCodes = (List<Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck.PerformanceCheckCodeRaw>)pci.PerformanceCodes
             };
             return pc;
         }

@@ -1,0 +1,6 @@
+namespace Encore.DAL.Interface.Entity
+{
+    public interface IEntityDataAccess
+    {
+    }
+}

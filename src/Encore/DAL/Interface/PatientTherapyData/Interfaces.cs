@@ -1,0 +1,10 @@
+namespace Encore.DAL.Interface.PatientTherapyData
+{
+    public interface IPSTDDataAccess
+    {
+    }
+
+    public interface IPTDDataAccess
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Encore.DAL.Interface.Reporting
+{
+    public interface ITherapyDataAccess
+    {
+    }
+}

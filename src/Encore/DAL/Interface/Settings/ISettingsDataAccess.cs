@@ -1,0 +1,6 @@
+namespace Encore.DAL.Interface.Settings
+{
+    public interface ISettingsDataAccess
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Encore.DataContainers.AdherenceData
+{
+    public class ComplianceVICInteractionData
+    {
+    }
+
+    public class ComplianceVIC90InteractionData
+    {
+    }
+
+    public class PhoneInComplianceInteractionData
+    {
+    }
+}

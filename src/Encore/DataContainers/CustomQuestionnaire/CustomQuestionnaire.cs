@@ -1,0 +1,10 @@
+namespace Encore.DataContainers.CustomQuestionnaire
+{
+    public class CustomQuestion
+    {
+    }
+
+    public class CustomQuestionnaireInteractionData
+    {
+    }
+}

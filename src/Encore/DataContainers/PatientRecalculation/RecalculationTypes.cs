@@ -1,0 +1,6 @@
+namespace Encore.DataContainers.PatientRecalculation
+{
+    public enum RecalculationTypes
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Encore.DataContainers.Reports
+{
+    public class PatientSearchResults
+    {
+    }
+
+    public class PatientUsage
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Encore.DataContainers.Settings
+{
+    public class GridView
+    {
+    }
+}

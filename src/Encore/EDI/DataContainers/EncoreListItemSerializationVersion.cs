@@ -1,0 +1,6 @@
+namespace Encore.EDI.DataContainers
+{
+    public enum EncoreListItemSerializationVersion
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Encore.EDI.DataContainers.Types.BusinessUnits
+{
+    public class OfficeListItem
+    {
+    }
+
+    public class SleepLabListItem
+    {
+    }
+
+    public class SleepLabListItem2
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Encore.EDI.DataContainers.Types.Insurance
+{
+    public class InsuranceProviderListItem
+    {
+    }
+
+    public class InsuranceProviderListItem2
+    {
+    }
+}

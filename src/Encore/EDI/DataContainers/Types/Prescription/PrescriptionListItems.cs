@@ -1,0 +1,10 @@
+namespace Encore.EDI.DataContainers.Types.Prescription
+{
+    public class EquipmentListItem
+    {
+    }
+
+    public class EquipmentListItem2
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Encore.MediaController.Common
+{
+    public enum DeviceMediaClass
+    {
+        SmartCard
+    }
+
+    public enum MCTransportTypes
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Encore.PatientDeviceMessage.Contract.Interfaces
+{
+    public interface IPatientMessagesDataAccess
+    {
+    }
+}

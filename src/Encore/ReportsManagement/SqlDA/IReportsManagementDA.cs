@@ -1,0 +1,6 @@
+namespace Encore.ReportsManagement.SqlDA
+{
+    public interface IReportsManagementDA
+    {
+    }
+}

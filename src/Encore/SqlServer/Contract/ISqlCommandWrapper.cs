@@ -1,0 +1,6 @@
+namespace Encore.SqlServer.Contract
+{
+    public interface ISqlCommandWrapper
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace EncoreLite.DAL
+{
+    /// <summary>
+    /// A unit of data access work.
+    /// </summary>
+    public interface IDALTransaction : IDisposable
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zentevik.Obtedex.TherapyDataContainers.Base
+{
+    public enum StoredTherapyDataTypes
+    {
+        Unknown
+    }
+}

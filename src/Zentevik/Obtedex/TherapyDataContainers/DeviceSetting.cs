@@ -1,0 +1,6 @@
+namespace Zentevik.Obtedex.TherapyDataContainers
+{
+    public class DeviceSetting
+    {
+    }
+}
