@@ -38,7 +38,7 @@ namespace Encore.DataContainers.Prescription
 
         public DateTime ExpirationDate { get; set; }
 
-        public EquipmentData Equipment { get; private set; }
+        public EquipmentData Equipment { get; set; }
 
         public bool IsNew { get; private set; }
 
