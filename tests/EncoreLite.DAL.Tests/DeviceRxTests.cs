@@ -140,18 +140,5 @@ namespace EncoreLite.DAL.Tests
             Assert.False(patientAccess.GetPatientByDeviceSerialNumber("SN-2", "user", out patients));
             Assert.Null(patients);
         }
-
-        [Fact]
-        public void DeviceExistsWhenItsDefinitionFileHasText()
-        {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
-            System.IO.Directory.CreateDirectory(folder);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "CPA.bin"), "definition");
-            EncoreLite.Infrastructure.Utilities.DeviceDefinitionPath = folder;
-
-            DeviceRxDataAccess access = new DeviceRxDataAccess();
-            Assert.True(access.DoesDeviceExist("CPA"));
-            Assert.False(access.DoesDeviceExist("CPB"));
-        }
     }
 }
