@@ -31,6 +31,7 @@ namespace EncoreLite.DAL.Tests
             AddCurrentPatient();
             DeviceRxDataAccess access = new DeviceRxDataAccess();
             DeviceRxData saved = NewPrescription("CPA", new DateTime(2026, 3, 1, 9, 0, 0));
+            saved.PrescriptionType = PrescriptionTypes.Reference;
             access.Save(saved, "user");
             CurrentIdentifier.InteractionGuid = saved.InteractionGUID;
 
@@ -44,6 +45,7 @@ namespace EncoreLite.DAL.Tests
                 Assert.Equal("SN-CPA", loaded.Equipment.SerialNumber);
                 Assert.Equal(saved.InteractionTime, loaded.InteractionTime);
                 Assert.True(loaded.IsValid);
+                Assert.Equal(PrescriptionTypes.Reference, loaded.PrescriptionType);
                 Assert.False(loaded.IsNew);
                 Assert.Equal(2, loaded.DeviceRxSettings.Count);
                 Assert.Equal("8.5", loaded.DeviceRxSettings[0]["Pressure"].CurrentValue);
