@@ -1,4 +1,3 @@
-using System;
 using EncoreLite.DataContainers;
 using Zentevik.Obtedex.TherapyDataContainers.Base;
 using Zentevik.Obtedex.TherapyDataContainers.PTD;
@@ -10,15 +9,10 @@ namespace EncoreLite.DAL.CORE
         /// <summary>
         /// Stores the device of the therapy data (serial, model and firmware) on the current
         /// patient's download named by CurrentIdentifier; existingInteractionId is not used. This
-        /// edition keeps no stored therapy data, so any storedData throws.
+        /// edition keeps no stored therapy data, so storedData and storedDataType are not kept.
         /// </summary>
         public bool Save(int existingInteractionId, PatientTherapyDeviceData ptd, object storedData, StoredTherapyDataTypes storedDataType)
         {
-            if (storedData != null)
-            {
-                throw new NotImplementedException("Stored therapy data is not supported in this product.");
-            }
-
             DownloadInteraction download = new DownloadInteraction(PatientList.Factory().CurrentPatientGuid, CurrentIdentifier.InteractionGuid);
             download.Load();
             download.Data.SerialNumber = ptd.SerialNumber;
