@@ -7,16 +7,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// A device prescription, saved as DeviceRx unless InteractionType says Therapy.
     /// </summary>
-    public class DeviceRxInteraction : Interaction
+    public class DeviceRxInteraction : Interaction<DevicePrescriptionData>
     {
         public DeviceRxInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new DevicePrescriptionData(), InteractionTypes.DeviceRx)
+            : base(patientGuid, interactionGuid, InteractionTypes.DeviceRx)
         {
-        }
-
-        public DevicePrescriptionData Data
-        {
-            get { return (DevicePrescriptionData)InteractionData; }
         }
 
         public IInteractionSummary InteractionSummary

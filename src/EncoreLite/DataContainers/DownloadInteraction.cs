@@ -6,16 +6,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// A therapy download from a device, saved as AHI unless InteractionType says ThirdParty.
     /// </summary>
-    public class DownloadInteraction : Interaction
+    public class DownloadInteraction : Interaction<DownloadData>
     {
         public DownloadInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new DownloadData(), InteractionTypes.AHI)
+            : base(patientGuid, interactionGuid, InteractionTypes.AHI)
         {
-        }
-
-        public DownloadData Data
-        {
-            get { return (DownloadData)InteractionData; }
         }
 
         protected override InteractionSummary CreateSummary()

@@ -7,16 +7,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// An accessory prescription.
     /// </summary>
-    public class AccessoryRxInteraction : Interaction
+    public class AccessoryRxInteraction : Interaction<AccessoryPrescriptionData>
     {
         public AccessoryRxInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new AccessoryPrescriptionData(), InteractionTypes.AccessoryRx)
+            : base(patientGuid, interactionGuid, InteractionTypes.AccessoryRx)
         {
-        }
-
-        public AccessoryPrescriptionData Data
-        {
-            get { return (AccessoryPrescriptionData)InteractionData; }
         }
 
         protected override InteractionSummary CreateSummary()
@@ -28,16 +23,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// A humidifier prescription.
     /// </summary>
-    public class HumidifierRxInteraction : Interaction
+    public class HumidifierRxInteraction : Interaction<HumidifierPrescriptionData>
     {
         public HumidifierRxInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new HumidifierPrescriptionData(), InteractionTypes.HumidifierRx)
+            : base(patientGuid, interactionGuid, InteractionTypes.HumidifierRx)
         {
-        }
-
-        public HumidifierPrescriptionData Data
-        {
-            get { return (HumidifierPrescriptionData)InteractionData; }
         }
 
         protected override InteractionSummary CreateSummary()
@@ -49,16 +39,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// A mask prescription.
     /// </summary>
-    public class MaskRxInteraction : Interaction
+    public class MaskRxInteraction : Interaction<MaskPrescriptionData>
     {
         public MaskRxInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new MaskPrescriptionData(), InteractionTypes.MaskRx)
+            : base(patientGuid, interactionGuid, InteractionTypes.MaskRx)
         {
-        }
-
-        public MaskPrescriptionData Data
-        {
-            get { return (MaskPrescriptionData)InteractionData; }
         }
 
         protected override InteractionSummary CreateSummary()

@@ -82,4 +82,20 @@ namespace EncoreLite.DataContainers
             return PatientList.Factory().First(patient => patient.Data.Guid == patientGuid);
         }
     }
+
+    /// <summary>
+    /// An interaction whose data is of type TData.
+    /// </summary>
+    public abstract class Interaction<TData> : Interaction where TData : InteractionBaseDT, new()
+    {
+        protected Interaction(Guid patientGuid, Guid interactionGuid, InteractionTypes interactionType)
+            : base(patientGuid, interactionGuid, new TData(), interactionType)
+        {
+        }
+
+        public TData Data
+        {
+            get { return (TData)InteractionData; }
+        }
+    }
 }

@@ -8,16 +8,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// Messages sent to a patient's device.
     /// </summary>
-    public class PatientMessageInteraction : Interaction
+    public class PatientMessageInteraction : Interaction<PatientMessageInteractionData>
     {
         public PatientMessageInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new PatientMessageInteractionData(), InteractionTypes.Messaging)
+            : base(patientGuid, interactionGuid, InteractionTypes.Messaging)
         {
-        }
-
-        public PatientMessageInteractionData Data
-        {
-            get { return (PatientMessageInteractionData)InteractionData; }
         }
     }
 

@@ -6,16 +6,11 @@ namespace EncoreLite.DataContainers
     /// <summary>
     /// The five performance codes that a device reported.
     /// </summary>
-    public class PerformanceCheckCodeInteraction : Interaction
+    public class PerformanceCheckCodeInteraction : Interaction<PerformanceCheckCodeData>
     {
         public PerformanceCheckCodeInteraction(Guid patientGuid, Guid interactionGuid)
-            : base(patientGuid, interactionGuid, new PerformanceCheckCodeData(), InteractionTypes.DeviceCode)
+            : base(patientGuid, interactionGuid, InteractionTypes.DeviceCode)
         {
-        }
-
-        public PerformanceCheckCodeData Data
-        {
-            get { return (PerformanceCheckCodeData)InteractionData; }
         }
 
         protected override InteractionSummary CreateSummary()
