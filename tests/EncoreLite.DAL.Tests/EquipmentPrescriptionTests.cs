@@ -34,6 +34,19 @@ namespace EncoreLite.DAL.Tests
             return rx;
         }
 
+        /// <summary>
+        /// Saves one mask, one humidifier and one accessory prescription for the current patient.
+        /// </summary>
+        private static void SaveOneOfEach(out MaskPrescriptionData mask, out HumidifierPrescriptionData humidifier, out AccessoryPrescriptionData accessory)
+        {
+            mask = NewPrescription<MaskPrescriptionData>(maskModel, "LOT-1", "mask", new DateTime(2026, 2, 3));
+            humidifier = NewPrescription<HumidifierPrescriptionData>(humidifierModel, "H-1", "humidifier", new DateTime(2026, 2, 4));
+            accessory = NewPrescription<AccessoryPrescriptionData>(accessoryModel, "A-1", "accessory", new DateTime(2026, 2, 5));
+            new MaskPrescriptionDataAccess().Save(mask, "user");
+            new HumidifierPrescriptionDataAccess().Save(humidifier, "user");
+            new AccessoryPrescriptionDataAccess().Save(accessory, "user");
+        }
+
         private static void AssertEquipment(PrescriptionDataBase rx, string description, string serial, string comments)
         {
             Assert.Equal(description, rx.Equipment.Description);
@@ -109,12 +122,10 @@ namespace EncoreLite.DAL.Tests
         public void GenericViewShowsTheCurrentEquipmentInteraction()
         {
             AddCurrentPatient();
-            MaskPrescriptionData mask = NewPrescription<MaskPrescriptionData>(maskModel, "LOT-1", "mask", DateTime.Now);
-            HumidifierPrescriptionData humidifier = NewPrescription<HumidifierPrescriptionData>(humidifierModel, "H-1", "humidifier", DateTime.Now);
-            AccessoryPrescriptionData accessory = NewPrescription<AccessoryPrescriptionData>(accessoryModel, "A-1", "accessory", DateTime.Now);
-            new MaskPrescriptionDataAccess().Save(mask, "user");
-            new HumidifierPrescriptionDataAccess().Save(humidifier, "user");
-            new AccessoryPrescriptionDataAccess().Save(accessory, "user");
+            MaskPrescriptionData mask;
+            HumidifierPrescriptionData humidifier;
+            AccessoryPrescriptionData accessory;
+            SaveOneOfEach(out mask, out humidifier, out accessory);
             EBPrescriptionDataAccess access = new EBPrescriptionDataAccess();
 
             var expected = new[]
@@ -140,12 +151,10 @@ namespace EncoreLite.DAL.Tests
         public void ReportEquipmentCarriesThePrescriptionAndTheUsersName()
         {
             AddCurrentPatient();
-            MaskPrescriptionData mask = NewPrescription<MaskPrescriptionData>(maskModel, "LOT-1", "mask", new DateTime(2026, 2, 3));
-            HumidifierPrescriptionData humidifier = NewPrescription<HumidifierPrescriptionData>(humidifierModel, "H-1", "humidifier", new DateTime(2026, 2, 4));
-            AccessoryPrescriptionData accessory = NewPrescription<AccessoryPrescriptionData>(accessoryModel, "A-1", "accessory", new DateTime(2026, 2, 5));
-            new MaskPrescriptionDataAccess().Save(mask, "user");
-            new HumidifierPrescriptionDataAccess().Save(humidifier, "user");
-            new AccessoryPrescriptionDataAccess().Save(accessory, "user");
+            MaskPrescriptionData mask;
+            HumidifierPrescriptionData humidifier;
+            AccessoryPrescriptionData accessory;
+            SaveOneOfEach(out mask, out humidifier, out accessory);
             ReportsManagementDA reports = new ReportsManagementDA();
 
             var expected = new[]
