@@ -68,11 +68,11 @@ namespace EncoreLite.DAL.CORE
             PatientMessageInteraction interaction =
                 patient.GetInteractionManager(interactionSummary.InteractionGuid) as PatientMessageInteraction;
 
-            if (interaction.Data != null)
+            if (interaction != null && interaction.Data != null)
             {
                 interaction.Data.Messages = GetCountrySpecificMessages(interaction.Data.Messages);
             }
-            return interaction.Data.Messages;
+            return interaction?.Data?.Messages;
         }
  
         /// <summary>

@@ -103,6 +103,9 @@ namespace EncoreLite.DAL.Tests
                 Assert.Equal(item.Value, access.GetInteractionMessages(0, id, "user").Select(message => message.MessageID));
                 Assert.Equal(item.Key != "JPN", access.CustomMessagesCanBeDisplayed());
             }
+
+            int download = InteractionId(SaveDownload(patient, "SN-1", "M100", "1.0", new DateTime(2026, 7, 2), InteractionTypes.Messaging));
+            Assert.Null(access.GetInteractionMessages(0, download, "user"));
         }
 
         [Fact]
