@@ -170,14 +170,15 @@ namespace EncoreLite.DAL.CORE.Prescription
         public void InsertPrescriptionHistory(int prescriptionID, Encore.DataContainers.PrescriptionTypes prescriptionType, string userName)
         {
             // The prescription is loaded through the current interaction, its type and update time
-            // are changed, and it is saved back with forceTypeToReference false so the given type
-            // is kept.
+            // are changed, and it is saved as a new interaction with forceTypeToReference false so
+            // the given type is kept.
             Encore.DataContainers.Prescription.DeviceRxData presc
             = LoadByInteractionID(prescriptionID);
             presc.PrescriptionType = prescriptionType;
             presc.LastUpdateTime = DateTime.Now;
-            // The private Save reuses the loaded InteractionGUID, so the history entry is written
-            // under the same interaction rather than a new one.
+            // The GUID is cleared so the private Save gives the history entry a new interaction
+            // and the loaded prescription stays as it is.
+            presc.InteractionGUID = Guid.Empty;
             Save(presc, userName, false);
         }
 
@@ -411,9 +412,12 @@ namespace EncoreLite.DAL.CORE.Prescription
             // given date; patintID is ignored.
             Encore.DataContainers.Prescription.DeviceRxData retValue = null;
 
-            // There is no null check here, so a missing current patient throws
-            // NullReferenceException.
             Patient patient = PatientList.Factory().CurrentPatient;
+            if (null == patient)
+            {
+                throw new ArgumentNullException("patient",
+                    "The CurrentPatient property of the PatientList object cannot be empty");
+            }
             System.Collections.Generic.IDictionary<Guid, IInteractionSummary> Interactions =
                                  patient.GetInteractionsByType(Encore.DataContainers.InteractionTypes.DeviceRx);
 
@@ -536,7 +540,7 @@ namespace EncoreLite.DAL.CORE.Prescription
                 }
 
                 // Building the interaction with an existing GUID targets the stored record of that
-                // GUID, which is how InsertPrescriptionHistory updates in place.
+                // GUID, so saving it again updates that record in place.
                 DeviceRxInteraction deviceRxInteraction = new DeviceRxInteraction(currentPatientGuid, dataContainer.InteractionGUID);
 
                 deviceRxInteraction.Data.InteractionTime = dataContainer.InteractionTime;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Encore.DataContainers;
 using Encore.DataContainers.Prescription;
 using Encore.Exception;
@@ -79,7 +80,7 @@ namespace EncoreLite.DAL.Tests
         }
 
         [Fact]
-        public void PrescriptionHistoryRewritesTheTypeUnderTheSameInteraction()
+        public void PrescriptionHistoryIsAddedBesideTheCurrentPrescription()
         {
             Patient patient = AddCurrentPatient();
             DeviceRxDataAccess access = new DeviceRxDataAccess();
@@ -89,7 +90,9 @@ namespace EncoreLite.DAL.Tests
 
             access.InsertPrescriptionHistory(0, PrescriptionTypes.Reference, "user");
 
-            Assert.Single(patient.GetInteractionsByType(InteractionTypes.DeviceRx));
+            Assert.Equal(PrescriptionTypes.Unknown, access.LoadByInteractionID(0).PrescriptionType);
+            Guid history = patient.GetInteractionsByType(InteractionTypes.DeviceRx).Keys.Single(guid => guid != saved.InteractionGUID);
+            CurrentIdentifier.InteractionGuid = history;
             DeviceRxData loaded = access.LoadByInteractionID(0);
             Assert.Equal(PrescriptionTypes.Reference, loaded.PrescriptionType);
             Assert.Equal("8.5", loaded.DeviceRxSettings[0]["Pressure"].CurrentValue);
