@@ -89,10 +89,9 @@ namespace EncoreLite.DAL.CORE
                 {
                     if (deviceList.Contains(deviceSummary.ModelNumber))
                     {
-                        // SortedList.Add throws ArgumentException when two matching downloads
-                        // share the same RawTherapyEndDate, so the lookup fails instead of picking
-                        // one of them.
-                        sortedDevices.Add(deviceSummary.RawTherapyEndDate, deviceSummary);
+                        // Of two matching downloads with the same RawTherapyEndDate, the later
+                        // one in the patient's downloads is kept.
+                        sortedDevices[deviceSummary.RawTherapyEndDate] = deviceSummary;
                     }
                 }
 
@@ -198,10 +197,9 @@ namespace EncoreLite.DAL.CORE
                 {
                     if (deviceList.Contains(deviceSummary.ModelNumber))
                     {
-                        // SortedList.Add throws ArgumentException when two matching downloads
-                        // share the same RawTherapyEndDate, so the lookup fails instead of picking
-                        // one of them.
-                        sortedDevices.Add(deviceSummary.RawTherapyEndDate, deviceSummary);
+                        // Of two matching downloads with the same RawTherapyEndDate, the later
+                        // one in the patient's downloads is kept.
+                        sortedDevices[deviceSummary.RawTherapyEndDate] = deviceSummary;
                     }
                 }
 

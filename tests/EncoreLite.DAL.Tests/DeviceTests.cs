@@ -74,8 +74,8 @@ namespace EncoreLite.DAL.Tests
             Assert.Equal(string.Empty, access.GetPatientDeviceFirmware("cpa", 0));
 
             SaveDownload(patient, "SN-SAME", "M100", "1.6", new DateTime(2026, 2, 1));
-            Assert.Throws<ArgumentException>(() => access.GetDeviceCapableFlagsForPatient("CPA", 0));
-            Assert.Throws<ArgumentException>(() => access.GetPatientDeviceFirmware("CPA", 0));
+            Assert.All(access.GetDeviceCapableFlagsForPatient("CPA", 0).Values, Assert.False);
+            Assert.Equal("1.6", access.GetPatientDeviceFirmware("CPA", 0));
         }
 
         [Fact]
