@@ -45,9 +45,9 @@ namespace EncoreLite.DAL.CORE.Prescription
         /// </summary>
         public IList<string> GetSupportedDevice(string mode, string deviceType, bool supportsDualMode, bool userDefinedSortOrder)
         {
-            // Keyed by SortOrder, so two qualifying devices sharing a SortOrder make Add throw
-            // ArgumentException rather than dropping one.
-            SortedList<int, string> sortedDeviceCodes = new SortedList<int,string>();
+            // Ordered by SortOrder on return; devices sharing a SortOrder keep the master list's
+            // order.
+            List<DeviceData> sortedDevices = new List<DeviceData>();
 
             //Obtain list of devices that support this mode
             MasterDeviceList mdList = MasterDeviceList.Factory();
@@ -56,7 +56,7 @@ namespace EncoreLite.DAL.CORE.Prescription
             var supportedDevices = mdList.Where(mdd => mdd.SupportedModes.Contains(mode) && String.Compare(mdd.DeviceType,deviceType, true) == 0);
             //Only return devices that are active and supported in the country
             DeviceList devList = DeviceList.Factory();
-            // Sorting does not affect the result order, which comes from the SortedList keys.
+            // Sorting does not affect the result order, which comes from the SortOrder values.
             devList.Sort();
 			var excludedDevice = LookupTables.GetNonRxDeviceList();
             foreach (var item in supportedDevices)
@@ -69,13 +69,13 @@ namespace EncoreLite.DAL.CORE.Prescription
 				// must match the non-Rx list exactly.
 				if (device != null && device.Active && device.SupportedInCountry && !excludedDevice.Contains(device.DeviceCode))
 				{
-					sortedDeviceCodes.Add(device.SortOrder, device.DeviceCode);
+					sortedDevices.Add(device);
 				}
                     
             }
 
             // Empty list when no device qualifies.
-            return sortedDeviceCodes.Values.ToList();
+            return sortedDevices.OrderBy(d => d.SortOrder).Select(d => d.DeviceCode).ToList();
         }
 
         public string GetDeviceFromDBID(int DBID)

@@ -167,7 +167,7 @@ namespace EncoreLite.DAL.Tests
 
             Assert.Equal(new[] { "CPAP", "APAP" }, access.GetTherapyModes("CPAP"));
             Assert.Empty(access.GetTherapyModes("Unknown"));
-            Assert.Equal(new[] { "CPB", "CPA" }, access.GetSupportedDevice("CPAP", "cpap", false, false));
+            Assert.Equal(new[] { "CPB", "CPA", "CPC" }, access.GetSupportedDevice("CPAP", "cpap", false, false));
             Assert.Equal(new[] { "CPA" }, access.GetSupportedDevice("APAP", "CPAP", false, false));
             Assert.Empty(access.GetSupportedDevice("S", "BiLevel", false, false));
 

@@ -18,6 +18,7 @@ namespace EncoreLite.DataContainers.ListManagement
             Add(new DeviceData { DeviceCode = "OLD", Description = "Retired CPAP", Active = false, SupportedInCountry = true, SortOrder = 3 });
             Add(new DeviceData { DeviceCode = "NRX", Description = "Monitor", Active = true, SupportedInCountry = true, SortOrder = 4 });
             Add(new DeviceData { DeviceCode = "BLA", Description = "BiLevel A", Active = true, SupportedInCountry = false, SortOrder = 5 });
+            Add(new DeviceData { DeviceCode = "CPC", Description = "CPAP C", Active = true, SupportedInCountry = true, SortOrder = 2 });
         }
 
         public static DeviceList Factory()

@@ -18,6 +18,7 @@ namespace EncoreLite.DataContainers.ListManagement
             Add(new MasterDeviceData("NRX", "CPAP", "CPAP"));
             Add(new MasterDeviceData("CPX", "CPAP", "CPAP"));
             Add(new MasterDeviceData("BLA", "BiLevel", "S", "ST"));
+            Add(new MasterDeviceData("CPC", "CPAP", "CPAP"));
         }
 
         public static MasterDeviceList Factory()
