@@ -92,16 +92,16 @@ namespace EncoreLite.DAL.CORE
             DeviceData device = new DeviceData();
             // CurrentPatient must be non-null here. Unlike the prescription loader, this method
             // has no guard, so a missing patient throws NullReferenceException.
-            EncoreLite.DataContainers.Interaction downloadInteraction = new EncoreLite.DataContainers.DownloadInteraction(PatientList.Factory().CurrentPatient.Data.Guid, CurrentIdentifier.InteractionGuid);
+            EncoreLite.DataContainers.DownloadInteraction downloadInteraction = new EncoreLite.DataContainers.DownloadInteraction(PatientList.Factory().CurrentPatient.Data.Guid, CurrentIdentifier.InteractionGuid);
             // Load must run before Data is read, or the serial, model and firmware fields would
             // not come from the stored interaction.
             downloadInteraction.Load();
-            device.SerialNumber = ((EncoreLite.DataContainers.DownloadInteraction)downloadInteraction).Data.SerialNumber;
-            device.Model = ((EncoreLite.DataContainers.DownloadInteraction)downloadInteraction).Data.ModelNumber;
+            device.SerialNumber = downloadInteraction.Data.SerialNumber;
+            device.Model = downloadInteraction.Data.ModelNumber;
             // The description is resolved from the model number, so Model must be assigned first.
             device.Description = LookupTables.GetDeviceDescriptionByUnitModel(device.Model);
 
-            device.DeviceFirmwareVersion = ((EncoreLite.DataContainers.DownloadInteraction)downloadInteraction).Data.FirmwareVersion;
+            device.DeviceFirmwareVersion = downloadInteraction.Data.FirmwareVersion;
 
             return device;
         }

@@ -201,7 +201,7 @@ namespace EncoreLite.DAL.CORE
                 {
                     // Only the date part of EffectiveDate is used, so the end date always falls at
                     // midnight plus whole days.
-                    item.ExpectedEndDate = CalculateExpectedEndDate(item.EffectiveDate.Date, (int)item.RecurrenceInterval, item.RecurrenceCount);
+                    item.ExpectedEndDate = CalculateExpectedEndDate(item.EffectiveDate.Date, item.RecurrenceInterval, item.RecurrenceCount);
                 });
             }
 

@@ -41,7 +41,7 @@ namespace EncoreLite.DAL.CORE
             ARDCs.PerformanceCheckData pc = new ARDCs.PerformanceCheckData
             {
                 InteractionTime = pci.InteractionTime,
-                RawPerformanceCodes = (List<Zentevik.Obtedex.TherapyDataContainers.PerformanceCheck.PerformanceCheckCodeRaw>)pci.PerformanceCodes
+                RawPerformanceCodes = pci.PerformanceCodes
             };
             return pc;
         }

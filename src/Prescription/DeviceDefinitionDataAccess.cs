@@ -187,7 +187,7 @@ namespace EncoreLite.DAL.CORE.Prescription
             try
             {
                 string filename = Path.Combine(Utilities.SerialNumberValidationDefinitionPath,
-                    string.Format("{0}.bin", serialNumberType.ToString()));
+                    string.Format("{0}.bin", serialNumberType));
 
                 // The existence check covers only absence; a file that exists but cannot be read
                 // still throws DataAccessException.
