@@ -143,11 +143,10 @@ namespace EncoreLite.DAL.CORE
 
         public PatientMessageSet GetPatientMessageIntercations(Guid patientGuid)
         {
-            var patientData = new PatientData();
             var pList = PatientList.Factory();
             // Changes the shared current patient as a side effect.
             pList.SetCurrentPatient(patientGuid);
-            patientData = pList.CurrentPatient.Data;
+            var patientData = pList.CurrentPatient.Data;
 
             PatientMessageSet ret = null;
 
@@ -255,18 +254,14 @@ namespace EncoreLite.DAL.CORE
         /// <see cref="IPatientMessagesDataAccess.GetDeviceFeatureInfo"/>
         public DeviceFeatureInfo GetDeviceFeatureInfo(Guid patientGuid)
         {
-            PatientData patientData = new PatientData();
             DeviceFeatureInfo deviceFeatureInfo = new DeviceFeatureInfo();
             PatientList pList = PatientList.Factory();
             pList.SetCurrentPatient(patientGuid);
-            patientData = pList.CurrentPatient.Data;
-
-            LookupTables.GetUnitModels();
+            PatientData patientData = pList.CurrentPatient.Data;
 
             string deviceName;
 
-            Dictionary<string, DeviceFeatureInfo> deviceFeatureSupport = new Dictionary<string, DeviceFeatureInfo>();
-            deviceFeatureSupport = LookupTables.GetDeviceFeatureSupport();
+            Dictionary<string, DeviceFeatureInfo> deviceFeatureSupport = LookupTables.GetDeviceFeatureSupport();
 
             Dictionary<System.Guid, EncoreLite.DataContainers.IInteractionSummary> descendingOrderedSummaryList = patientData.Interactions.OrderByDescending(o => o.Value.InteractionDate).ToDictionary(o => o.Key, o => o.Value);
 
