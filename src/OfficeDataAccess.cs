@@ -107,32 +107,32 @@ namespace EncoreLite.DAL.CORE
 
             // Settings are read once here and reused for both the company name and the office
             // fields, so they stay the same within one call.
-            Settings cwp = Settings.Factory();
+            Settings settings = Settings.Factory();
 
             Company myCompany = new Company();
             // The company Id is fixed at 1 and its Guid is Guid.Empty, so every office shares one
             // parent company.
             myCompany.Id = 1;
             myCompany.Type = CompanyTypes.ResMed;
-            myCompany.Name = cwp.Data.Name;
+            myCompany.Name = settings.Data.Name;
             myCompany.Guid = Guid.Empty;
 
 
             Office myOffice = new Office();
             myOffice.Id = officeId;
             myOffice.Type = OfficeTypes.ResMed;
-            // The office and company both take cwp.Data.Name, so the two names always match.
-            myOffice.Name = cwp.Data.Name;
+            // The office and company both take settings.Data.Name, so the two names always match.
+            myOffice.Name = settings.Data.Name;
 
             // Office address should be the same info as the providerInfo
-            myOffice.Address.Street1 = cwp.Data.Address.Street1;
+            myOffice.Address.Street1 = settings.Data.Address.Street1;
             // Address lines are copied one field at a time into myOffice.Address, which is used
             // without being created here, so the Office constructor must make it.
-            myOffice.Address.Street2 = cwp.Data.Address.Street2;
-            myOffice.Address.City = cwp.Data.Address.City;
-            myOffice.Address.State = cwp.Data.Address.State;
-            myOffice.Address.PostalCode = cwp.Data.Address.PostalCode;
-            myOffice.Address.Country = cwp.Data.Address.Country;
+            myOffice.Address.Street2 = settings.Data.Address.Street2;
+            myOffice.Address.City = settings.Data.Address.City;
+            myOffice.Address.State = settings.Data.Address.State;
+            myOffice.Address.PostalCode = settings.Data.Address.PostalCode;
+            myOffice.Address.Country = settings.Data.Address.Country;
             // Guid.Empty stands for every office, so a Guid can't tell two offices apart.
             myOffice.OfficeGuid = Guid.Empty;
             myOffice.ParentCompany = myCompany;
