@@ -58,7 +58,7 @@ namespace EncoreLite.DAL.CORE
             // in PatientList.
             Patient currentPatient = PatientList.Factory().CurrentPatient;            
             // Get a list of model numbers mapped to device type.            
-            IDictionary<string, DeviceType> unitModes = LookupTables.GetUnitModels();
+            IDictionary<string, DeviceType> unitModels = LookupTables.GetUnitModels();
             // This takes every download across the full date range. The model-number filter below
             // narrows it to the requested device type.
             IList<DeviceDownloadSummary> deviceDownloadSummary = currentPatient.GetDownloads(DateTime.MinValue, DateTime.MaxValue);            
@@ -72,7 +72,7 @@ namespace EncoreLite.DAL.CORE
                 List<string> deviceList = new List<string>();
 
                 //Get a list of devicecodes which match the device type passed in
-                foreach (var device in unitModes)
+                foreach (var device in unitModels)
                 {
                     // This collects every model number that the lookup table maps to the requested
                     // device type, because a download records only its model number.
@@ -170,7 +170,7 @@ namespace EncoreLite.DAL.CORE
             // patientID is not used. The lookup always runs against the patient currently selected
             // in PatientList.
             Patient currentPatient = PatientList.Factory().CurrentPatient;
-            IDictionary<string, DeviceType> unitModes = LookupTables.GetUnitModels();
+            IDictionary<string, DeviceType> unitModels = LookupTables.GetUnitModels();
             IList<DeviceDownloadSummary> deviceDownloadSummary = currentPatient.GetDownloads(DateTime.MinValue, DateTime.MaxValue);
 
             // Enum.IsDefined is case-sensitive and checks names only. A code that is not a
@@ -182,7 +182,7 @@ namespace EncoreLite.DAL.CORE
                 List<string> deviceList = new List<string>();
 
                 //Get a list of devicecodes which match the device type passed in
-                foreach (var device in unitModes)
+                foreach (var device in unitModels)
                 {
                     if (device.Value == convertedDevice)
                     {
