@@ -47,7 +47,7 @@ namespace EncoreLite.DAL.CORE.Prescription
         {
             // Ordered by SortOrder on return; devices sharing a SortOrder keep the master list's
             // order.
-            List<DeviceData> sortedDevices = new List<DeviceData>();
+            List<DeviceData> qualifyingDevices = new List<DeviceData>();
 
             //Obtain list of devices that support this mode
             MasterDeviceList mdList = MasterDeviceList.Factory();
@@ -69,13 +69,13 @@ namespace EncoreLite.DAL.CORE.Prescription
 				// must match the non-Rx list exactly.
 				if (device != null && device.Active && device.SupportedInCountry && !excludedDevice.Contains(device.DeviceCode))
 				{
-					sortedDevices.Add(device);
+					qualifyingDevices.Add(device);
 				}
                     
             }
 
             // Empty list when no device qualifies.
-            return sortedDevices.OrderBy(d => d.SortOrder).Select(d => d.DeviceCode).ToList();
+            return qualifyingDevices.OrderBy(d => d.SortOrder).Select(d => d.DeviceCode).ToList();
         }
 
         public string GetDeviceFromDBID(int DBID)
